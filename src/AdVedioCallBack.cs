@@ -1,0 +1,50 @@
+using UnityEngine;
+using System;
+
+public class AdVedioCallBack : MonoBehaviour
+{
+    private Action callback;
+
+    private static AdVedioCallBack mInstance;
+
+    public static AdVedioCallBack Instance
+    {
+        get
+        {
+            return mInstance;
+        }
+    }
+
+    void Awake()
+    {
+        Debug.Log("+++AdVedioCallBack Awake: ");
+        // The newest instance replaces any earlier one, and it survives scene loads so the Java
+        // side can still reach it.
+        mInstance = this;
+        DontDestroyOnLoad(gameObject);
+    }
+
+    public void handleResult(string result)
+    {
+        Debug.Log("+++AdVedioCallBack handleResult: " + result);
+        if (!string.IsNullOrEmpty(result))
+        {
+            // Throws on non-numeric input; only a value of 1 triggers the reward.
+            var temp = int.Parse(result);
+            if (temp == 1)
+            {
+                if (callback != null)
+                {
+                    callback();
+                    // Cleared after running so one result grants one reward.
+                    callback = null;
+                }
+            }
+        }
+    }
+
+    public void SetCallback(Action action)
+    {
+        callback = action;
+    }
+}
