@@ -35,9 +35,10 @@ public class AdVedioCallBack : MonoBehaviour
             {
                 if (callback != null)
                 {
-                    callback();
-                    // Cleared after running so one result grants one reward.
+                    var reward = callback;
+                    // Cleared first, so a reward that throws or sets the next one runs once.
                     callback = null;
+                    reward();
                 }
             }
         }

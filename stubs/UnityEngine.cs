@@ -1,5 +1,4 @@
 // Stand-in for Unity's engine (UnityEngine.dll): the engine and Android-bridge members that src/ calls.
-// The bridge finds a Java class as the C# type of the same full name in this assembly (see Java.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;

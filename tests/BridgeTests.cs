@@ -54,6 +54,10 @@ public class BridgeTests
         Sdk.sendResult("1");
         Sdk.sendResult("1");
         Assert.Equal(1, rewards);
+        AdVedioCallBack.Instance.SetCallback(() => AdVedioCallBack.Instance.SetCallback(() => rewards++));
+        Sdk.sendResult("1");
+        Sdk.sendResult("1");
+        Assert.Equal(2, rewards);
     }
 
     [Fact]
