@@ -36,7 +36,7 @@ public class AdVedioCallBack : MonoBehaviour
                 if (callback != null)
                 {
                     var reward = callback;
-                    // Cleared first, so a reward that throws or sets the next one runs once.
+                    // Cleared first, so a reward that throws isn't run again and a callback it sets is kept.
                     callback = null;
                     reward();
                 }
