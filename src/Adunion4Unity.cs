@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Adunion4Unity
 {
-    private readonly string AdndroidAdPackageName = "com.ltad.core.Adunion4Unity";
+    private readonly string AndroidAdClassName = "com.ltad.core.Adunion4Unity";
     private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     private static Adunion4Unity mInstance;
     public static Adunion4Unity Instance
@@ -31,7 +31,7 @@ public class Adunion4Unity
     {
         if (null == mAndroidAdClass)
         {
-            mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+            mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
         }
         if (null == mActivity)
         {
