@@ -24,7 +24,7 @@ public class Adunion4Unity
     }
 
     private AndroidJavaClass mAndroidAdClass;
-    private AndroidJavaObject mAdnroidGameObj;
+    private AndroidJavaObject mMaskView;
     private AndroidJavaObject mActivity;
     private AndroidJavaObject mWindow;
     private void Init()
@@ -106,13 +106,13 @@ public class Adunion4Unity
     }
     void ShowMask()
     {
-        if (null == mAdnroidGameObj)
+        if (null == mMaskView)
         {
-            mAdnroidGameObj = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
+            mMaskView = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
         }
-        if (mAdnroidGameObj != null)
+        if (mMaskView != null)
         {
-            mAdnroidGameObj.Call("Show", mWindow);
+            mMaskView.Call("Show", mWindow);
         }
     }
     /// <summary>
@@ -120,13 +120,13 @@ public class Adunion4Unity
     /// </summary>
     void HideMask()
     {
-        if (null == mAdnroidGameObj)
+        if (null == mMaskView)
         {
-            mAdnroidGameObj = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
+            mMaskView = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
         }
-        if (mAdnroidGameObj != null)
+        if (mMaskView != null)
         {
-            mAdnroidGameObj.Call("Hide", mWindow);
+            mMaskView.Call("Hide", mWindow);
         }
     }
     public void CloseMaskLogo()
