@@ -30,8 +30,7 @@ public class AdVedioCallBack : MonoBehaviour
         if (!string.IsNullOrEmpty(result))
         {
             // Throws on non-numeric input; only a value of 1 triggers the reward.
-            var temp = int.Parse(result);
-            if (temp == 1)
+            if (int.Parse(result) == 1)
             {
                 if (callback != null)
                 {
